@@ -1,0 +1,6 @@
+namespace Brimeto.Geodetic.Math
+{
+    public class NamespaceDoc
+    {
+    }
+}
