@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame;
 using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Calibration;
 using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image;
