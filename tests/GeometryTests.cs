@@ -47,6 +47,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Tests
             Assert.Equal(Math.PI / 2, angle.Magnitude, 12);
             Assert.Equal(into.Direction, angle.GetRotation().RotateCCW(from.Direction));
             Assert.Equal(BiVector3D.Zero, Vector3D.AngleBetween(from, 3 * from));
+            Assert.Equal(-from.Direction, Vector3D.AngleBetween(from, -2 * from).GetRotation().RotateCCW(from.Direction));
         }
 
         [Fact]
@@ -56,6 +57,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Tests
 
             Assert.Equal(angle, Spinor3D.Exponential(angle).Logarithm().BiVector);
             Assert.Equal(angle, new Spinor3D(angle).GetAngle());
+            Assert.Equal(0.0, Spinor3D.Exponential(BiVector3D.Zero).Logarithm().Scalar);
             Assert.False(new Spinor3D(-1, BiVector3D.Zero).Logarithm().IsValid);
         }
 

@@ -14,8 +14,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Tests
             var rectilinear = new OpticLens(OpticLens.LensType.Rectilinear, Distortion, new BiVector3D(0.01, 0.0, 0.0), 1.0);
             var fTheta = new OpticLens(OpticLens.LensType.FTheta, Distortion, new BiVector3D(0.01, 0.0, 0.0), 2.0);
 
-            Assert.Equal(new BiVector3D(0.1 - 0.0005 - 0.0003, 0.0, 0.0), rectilinear.ExitAngle(new BiVector3D(0.1, 0.0, 0.0)));
-            Assert.Equal(new BiVector3D(-0.0004, (2.0 * Math.Atan(0.2)) - 0.004, 0.0), fTheta.ExitAngle(new BiVector3D(0.0, 0.2, 0.0)));
+            Assert.Equal(new BiVector3D(0.1 - 0.00025 - 0.0002, 0.0, 0.0), rectilinear.ExitAngle(new BiVector3D(0.1, 0.0, 0.0)));
+            Assert.Equal(new BiVector3D(0.0, (2.0 * Math.Atan(0.2)) - 0.002, 0.0), fTheta.ExitAngle(new BiVector3D(0.0, 0.2, 0.0)));
         }
 
         [Theory]
@@ -43,6 +43,17 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Tests
             Assert.False(lens.ExitAngle(BiVector3D.Invalid).IsValid);
             Assert.False(lens.EntranceAngle(BiVector3D.Invalid).IsValid);
             Assert.False(new OpticLens(OpticLens.LensType.FTheta, new[] { 0.0, double.NaN, 0.0, 0.0 }, BiVector3D.Zero, 1.0).ExitAngle(angle).IsValid);
+        }
+
+        [Fact]
+        public void Equality_ComparesAllLensData_AndEqualLensesHashAlike()
+        {
+            var lens = new OpticLens(OpticLens.LensType.Rectilinear, Distortion, new BiVector3D(0.01, 0.0, 0.0), 1.0);
+            var same = new OpticLens(OpticLens.LensType.Rectilinear, new[] { 0.0, 0.0, 0.0, 0.5, 0.0 }, new BiVector3D(0.01, 0.0, 0.0), 1.0);
+
+            Assert.Equal(lens, same);
+            Assert.Equal(lens.GetHashCode(), same.GetHashCode());
+            Assert.NotEqual(lens, new OpticLens(OpticLens.LensType.Rectilinear, Distortion, new BiVector3D(0.01, 0.0, 0.0), 2.0));
         }
 
         [Fact]

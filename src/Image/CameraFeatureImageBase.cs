@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
 using Brimeto.Ssi.Interfaces.Vision.Image;
@@ -12,7 +13,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
     /// </summary>
     public abstract class CameraFeatureImageBase:ICameraFeatureImage
     {
-        private bool _busyCapturingImage;
+        private int _busyCapturingImage;
 
         /// <summary>
         /// Returns the feature type provided by this instance.
@@ -64,20 +65,18 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
         /// <returns>The created ICapture object.</returns>
         public ICapture CaptureImage(IEnumerable<IImageCaptureParameter> captureParameters)
         {
-            if (_busyCapturingImage)
+            if (Interlocked.Exchange(ref _busyCapturingImage, 1) == 1)
             {
 				throw new Ssi.SensorBusyException("Capture image already running");
             }
 
             try
             {
-                _busyCapturingImage = true;
-
                 return CaptureImageInternal(captureParameters);
             }
             finally
             {
-                _busyCapturingImage = false;
+                Interlocked.Exchange(ref _busyCapturingImage, 0);
             }
         }
 

@@ -146,9 +146,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Video
                 }
 
                 _videoState = value;
-                if (VideoStreamingStateChanged != null)
+                var handler = VideoStreamingStateChanged;
+                if (handler != null)
                 {
-                    VideoStreamingStateChanged(this, new StreamingStateChangedEventArgs(_videoState));
+                    handler(this, new StreamingStateChangedEventArgs(_videoState));
                 }
             }
         }
@@ -175,9 +176,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Video
         /// </summary>
         protected void OnVideoUpdate(VideoStreamingUpdateEventArgs eventArgs)
         {
-            if (VideoUpdate != null)
+            var handler = VideoUpdate;
+            if (handler != null)
             {
-                VideoUpdate(this, eventArgs);
+                handler(this, eventArgs);
             }
         }
         #endregion

@@ -192,9 +192,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Focus
             protected set
             {
                 focusState = value;
-                if (focusStateChangedEvent != null)
+                var handler = focusStateChangedEvent;
+                if (handler != null)
                 {
-                    focusStateChangedEvent.Invoke(this, new FocusStateChangedEventArgs(focusState));
+                    handler.Invoke(this, new FocusStateChangedEventArgs(focusState));
                 }
             }
         }

@@ -150,7 +150,7 @@ namespace Brimeto.Vce.Geometry
 
             BiVector3D nondecenteredExit = BiVector3D.Zero;
             double objectAngleMagnitude = objectAngle.Magnitude;
-            double halfNegativeObjectAngleMagnitudeSquared = (-objectAngleMagnitude) * objectAngleMagnitude;
+            double halfNegativeObjectAngleMagnitudeSquared = 0.5 * (-objectAngleMagnitude) * objectAngleMagnitude;
 
             // First calculate the non-decentered exit angle
             if (!objectAngle.Equals(BiVector3D.Zero))
@@ -308,7 +308,7 @@ namespace Brimeto.Vce.Geometry
                 }
             }
 
-            if (this.lensType != lhs.lensType)
+            if (this.lensType != lhs.lensType || this.angularMagnification != lhs.angularMagnification)
             {
                 return false;
             }
@@ -321,8 +321,9 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode() + this.angularMagnification.GetHashCode() + this.decenteringAngle.GetHashCode()
-                                      + this.lensDistortion.GetHashCode() + this.lensType.GetHashCode();
+            return this.angularMagnification.GetHashCode() + this.decenteringAngle.GetHashCode()
+                                      + ((System.Collections.IStructuralEquatable)this.lensDistortion).GetHashCode(System.Collections.Generic.EqualityComparer<double>.Default)
+                                      + this.lensType.GetHashCode();
         }
 
         /// <summary>

@@ -217,7 +217,7 @@ namespace Brimeto.Vce.Geometry
                 }
                 else
                 {
-                    return new Spinor3D(1.0, BiVector3D.Zero);
+                    return new Spinor3D(System.Math.Log(this.Magnitude), BiVector3D.Zero);
                 }
             }
 

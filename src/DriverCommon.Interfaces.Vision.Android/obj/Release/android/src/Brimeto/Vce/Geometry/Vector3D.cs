@@ -222,6 +222,12 @@ namespace Brimeto.Vce.Geometry
                 {
                     return BiVector3D.Zero;
                 }
+
+                if (innerProd < 0.0)
+                {
+                    // Opposite vectors: half a turn about an axis perpendicular to them.
+                    crossProd = from ^ (Math.Abs(from.f) < 0.5 ? new Vector3D(1.0, 0.0, 0.0) : new Vector3D(0.0, 1.0, 0.0));
+                }
             }
 
             theta = Math.Atan2(magnitude, innerProd);
