@@ -8,38 +8,38 @@ namespace Brimeto.Vce.Geometry
         /// <summary>
         /// Bivector X component.
         /// </summary>
-        public double f;
+        public double x;
 
         /// <summary>
         /// Bivector Y component.
         /// </summary>
-        public double g;
+        public double y;
 
         /// <summary>
         /// Bivector Z component.
         /// </summary>
-        public double h;
+        public double z;
 
         /// <summary>
         /// Create a 3D bivector with the same values as the specified vector.
         /// </summary>
         /// <param name="vector">Vector whose values used.</param>
         public BiVector3D(BiVector3D vector)
-            : this(vector.f, vector.g, vector.h)
+            : this(vector.x, vector.y, vector.z)
         {
         }
 
         /// <summary>
         /// Create a 3D bivector with the given components.
         /// </summary>
-        /// <param name="f">X component of the bivector.</param>
-        /// <param name="g">Y component of the bivector.</param>
-        /// <param name="h">Z component of the bivector.</param>
-        public BiVector3D(double f, double g, double h)
+        /// <param name="x">X component of the bivector.</param>
+        /// <param name="y">Y component of the bivector.</param>
+        /// <param name="z">Z component of the bivector.</param>
+        public BiVector3D(double x, double y, double z)
         {
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Brimeto.Vce.Geometry
         /// <returns>A new vector whose values are copied from this vector.</returns>
         public BiVector3D Clone()
         {
-            return new BiVector3D(f, g, h);
+            return new BiVector3D(x, y, z);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Brimeto.Vce.Geometry
         /// <summary>
         /// Dual vector of this bivector in three-dimensions.
         /// </summary>
-        public Vector3D Dual => new Vector3D(-f, -g, -h);
+        public Vector3D Dual => new Vector3D(-x, -y, -z);
 
         /// <summary>
         /// Determine vector equality.
@@ -104,7 +104,7 @@ namespace Brimeto.Vce.Geometry
         public override int GetHashCode()
         {
             return base.GetHashCode()
-                + f.GetHashCode() + g.GetHashCode() + h.GetHashCode();
+                + x.GetHashCode() + y.GetHashCode() + z.GetHashCode();
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Brimeto.Vce.Geometry
         /// <param name="rhs"/>
         public static BiVector3D operator *(double lhs, BiVector3D rhs)
         {
-            return new BiVector3D(lhs * rhs.f, lhs * rhs.g, lhs * rhs.h);
+            return new BiVector3D(lhs * rhs.x, lhs * rhs.y, lhs * rhs.z);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Brimeto.Vce.Geometry
         /// <param name="rhs">Value to be multiplied by bivector.</param>
         public static BiVector3D operator *(BiVector3D lhs, double rhs)
         {
-            return new BiVector3D(rhs * lhs.f, rhs * lhs.g, rhs * lhs.h);
+            return new BiVector3D(rhs * lhs.x, rhs * lhs.y, rhs * lhs.z);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace Brimeto.Vce.Geometry
         public static BiVector3D operator /(BiVector3D vector, double scalar)
         {
             double i = 1 / scalar;
-            return new BiVector3D(vector.f * i, vector.g * i, vector.h * i);
+            return new BiVector3D(vector.x * i, vector.y * i, vector.z * i);
         }
 
         /// <summary>
@@ -204,9 +204,9 @@ namespace Brimeto.Vce.Geometry
         {
             double[] cross = Vector3D.OuterProduct(lhs, rhs);
             return new Spinor3D(-Vector3D.InnerProduct(lhs, rhs),
-                                lhs.f * rhs.Scalar + cross[0],
-                                lhs.g * rhs.Scalar + cross[1],
-                                lhs.h * rhs.Scalar + cross[2]);
+                                lhs.x * rhs.Scalar + cross[0],
+                                lhs.y * rhs.Scalar + cross[1],
+                                lhs.z * rhs.Scalar + cross[2]);
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace Brimeto.Vce.Geometry
         /// <param name="rhs"/>
         public static BiVector3D operator +(BiVector3D lhs, BiVector3D rhs)
         {
-            return new BiVector3D(lhs.f + rhs.f, lhs.g + rhs.g, lhs.h + rhs.h);
+            return new BiVector3D(lhs.x + rhs.x, lhs.y + rhs.y, lhs.z + rhs.z);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace Brimeto.Vce.Geometry
         /// <param name="rhs"/>
         public static BiVector3D operator -(BiVector3D lhs, BiVector3D rhs)
         {
-            return new BiVector3D(lhs.f - rhs.f, lhs.g - rhs.g, lhs.h - rhs.h);
+            return new BiVector3D(lhs.x - rhs.x, lhs.y - rhs.y, lhs.z - rhs.z);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace Brimeto.Vce.Geometry
         /// <param name="rhs"/>
         public static BiVector3D operator -(BiVector3D rhs)
         {
-            return new BiVector3D(-rhs.f, -rhs.g, -rhs.h);
+            return new BiVector3D(-rhs.x, -rhs.y, -rhs.z);
         }
 
         /// <summary>
@@ -265,22 +265,22 @@ namespace Brimeto.Vce.Geometry
         public override string ToString()
         {
             return (string.Format("BiVector:" +
-                "{0}, {1}, {2}", f, g, h));
+                "{0}, {1}, {2}", x, y, z));
         }
 
         /// <summary>
         /// 3D bivector X component.
         /// </summary>
-        public double X => f;
+        public double X => x;
 
         /// <summary>
         /// 3D bivector Y component.
         /// </summary>
-        public double Y => g;
+        public double Y => y;
 
         /// <summary>
         /// 3D bivector Z component.
         /// </summary>
-        public double Z => h;
+        public double Z => z;
     }
 }

@@ -322,9 +322,9 @@ namespace Brimeto.Vce.Geometry
         public Vector3D TransformVector(Vector3D vector)
         {
             return new Vector3D(
-                (vector.f * c0r0) + (vector.g * c1r0) + (vector.h * c2r0) + c3r0,
-                (vector.f * c0r1) + (vector.g * c1r1) + (vector.h * c2r1) + c3r1,
-                (vector.f * c0r2) + (vector.g * c1r2) + (vector.h * c2r2) + c3r2);
+                (vector.x * c0r0) + (vector.y * c1r0) + (vector.z * c2r0) + c3r0,
+                (vector.x * c0r1) + (vector.y * c1r1) + (vector.z * c2r1) + c3r1,
+                (vector.x * c0r2) + (vector.y * c1r2) + (vector.z * c2r2) + c3r2);
         }
 
         /// <summary>

@@ -8,21 +8,21 @@ namespace Brimeto.Vce.Geometry
     public struct Spinor3D : IVector3D
     {
         public double scalar;
-        public double f;
-        public double g;
-        public double h;
+        public double x;
+        public double y;
+        public double z;
 
         public Spinor3D(Spinor3D spinor)
-            : this(spinor.scalar, spinor.f, spinor.g, spinor.h)
+            : this(spinor.scalar, spinor.x, spinor.y, spinor.z)
         {
         }
 
-        public Spinor3D(double scalar, double f, double g, double h)
+        public Spinor3D(double scalar, double x, double y, double z)
         {
             this.scalar = scalar;
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
 
         #region Constructors
@@ -41,7 +41,7 @@ namespace Brimeto.Vce.Geometry
         }
 
         public Spinor3D(double scalar, BiVector3D biVector)
-            : this(scalar, biVector.f, biVector.g, biVector.h)
+            : this(scalar, biVector.x, biVector.y, biVector.z)
         {
         }
 
@@ -64,7 +64,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return new BiVector3D(this.f, this.g, this.h);
+                return new BiVector3D(this.x, this.y, this.z);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return new Spinor3D(this.scalar, -this.f, -this.g, -this.h);
+                return new Spinor3D(this.scalar, -this.x, -this.y, -this.z);
             }
         }
 
@@ -110,15 +110,15 @@ namespace Brimeto.Vce.Geometry
             {
                 double[,] returnVal = new double[3, 3];
                 double scalarSquared;
-                double fSquared;
-                double gSquared;
-                double hSquared;
-                double scaG;
-                double gH;
-                double scaF;
-                double fG;
-                double fH;
-                double scaH;
+                double xSquared;
+                double ySquared;
+                double zSquared;
+                double scaY;
+                double yZ;
+                double scaX;
+                double xY;
+                double xZ;
+                double scaZ;
                 if (!this.IsValid)
                 {
                     returnVal[0, 0] = 1.0;
@@ -134,30 +134,30 @@ namespace Brimeto.Vce.Geometry
                 }
 
                 scalarSquared = this.scalar * this.scalar;
-                fSquared = this.f * this.f;
-                gSquared = this.g * this.g;
-                hSquared = this.h * this.h;
+                xSquared = this.x * this.x;
+                ySquared = this.y * this.y;
+                zSquared = this.z * this.z;
 
-                scaG = this.scalar * this.g;
-                gH = this.g * this.h;
+                scaY = this.scalar * this.y;
+                yZ = this.y * this.z;
 
-                scaF = this.scalar * this.f;
-                fG = this.f * this.g;
+                scaX = this.scalar * this.x;
+                xY = this.x * this.y;
 
-                fH = this.f * this.h;
-                scaH = this.scalar * this.h;
+                xZ = this.x * this.z;
+                scaZ = this.scalar * this.z;
 
-                returnVal[0, 0] = scalarSquared + fSquared - gSquared - hSquared;
-                returnVal[0, 1] = 2.0 * (fG + scaH);
-                returnVal[0, 2] = 2.0 * (fH - scaG);
+                returnVal[0, 0] = scalarSquared + xSquared - ySquared - zSquared;
+                returnVal[0, 1] = 2.0 * (xY + scaZ);
+                returnVal[0, 2] = 2.0 * (xZ - scaY);
 
-                returnVal[1, 0] = 2.0 * (fG - scaH);
-                returnVal[1, 1] = scalarSquared - fSquared + gSquared - hSquared;
-                returnVal[1, 2] = 2.0 * (gH + scaF);
+                returnVal[1, 0] = 2.0 * (xY - scaZ);
+                returnVal[1, 1] = scalarSquared - xSquared + ySquared - zSquared;
+                returnVal[1, 2] = 2.0 * (yZ + scaX);
 
-                returnVal[2, 0] = 2.0 * (fH + scaG);
-                returnVal[2, 1] = 2.0 * (gH - scaF);
-                returnVal[2, 2] = scalarSquared - fSquared - gSquared + hSquared;
+                returnVal[2, 0] = 2.0 * (xZ + scaY);
+                returnVal[2, 1] = 2.0 * (yZ - scaX);
+                returnVal[2, 2] = scalarSquared - xSquared - ySquared + zSquared;
 
                 return returnVal;
             }
@@ -165,7 +165,7 @@ namespace Brimeto.Vce.Geometry
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() + this.scalar.GetHashCode() + this.f.GetHashCode() + this.g.GetHashCode() + this.h.GetHashCode();
+            return base.GetHashCode() + this.scalar.GetHashCode() + this.x.GetHashCode() + this.y.GetHashCode() + this.z.GetHashCode();
         }
 
         /// <summary>
@@ -247,9 +247,9 @@ namespace Brimeto.Vce.Geometry
         {
             var outer = Vector3D.OuterProduct(lhs, rhs);
             return new SpinorDual3D(
-                lhs.Scalar * rhs.f + outer[0],
-                lhs.Scalar * rhs.g + outer[1],
-                lhs.Scalar * rhs.h + outer[2],
+                lhs.Scalar * rhs.x + outer[0],
+                lhs.Scalar * rhs.y + outer[1],
+                lhs.Scalar * rhs.z + outer[2],
                 Vector3D.InnerProduct(lhs, rhs));
         }
 
@@ -258,9 +258,9 @@ namespace Brimeto.Vce.Geometry
             var outer = Vector3D.OuterProduct(lhs, rhs);
             return new Spinor3D(
                 -Vector3D.InnerProduct(lhs, rhs),
-                lhs.Scalar * rhs.f + outer[0],
-                lhs.Scalar * rhs.g + outer[1],
-                lhs.Scalar * rhs.h + outer[2]);
+                lhs.Scalar * rhs.x + outer[0],
+                lhs.Scalar * rhs.y + outer[1],
+                lhs.Scalar * rhs.z + outer[2]);
         }
 
         public static Spinor3D operator &(Spinor3D lhs, Spinor3D rhs)
@@ -268,18 +268,18 @@ namespace Brimeto.Vce.Geometry
             var outer = Vector3D.OuterProduct(lhs, rhs);
             return new Spinor3D(
                 lhs.Scalar * rhs.Scalar - Vector3D.InnerProduct(lhs, rhs),
-                lhs.Scalar * rhs.f + lhs.f * rhs.Scalar + outer[0],
-                lhs.Scalar * rhs.g + lhs.g * rhs.Scalar + outer[1],
-                lhs.Scalar * rhs.h + lhs.h * rhs.Scalar + outer[2]);
+                lhs.Scalar * rhs.x + lhs.x * rhs.Scalar + outer[0],
+                lhs.Scalar * rhs.y + lhs.y * rhs.Scalar + outer[1],
+                lhs.Scalar * rhs.z + lhs.z * rhs.Scalar + outer[2]);
         }
 
         public static SpinorDual3D operator &(Spinor3D lhs, SpinorDual3D rhs)
         {
             var outer = Vector3D.OuterProduct(lhs, rhs);
             return new SpinorDual3D(
-                lhs.Scalar * rhs.f - lhs.f * rhs.TriVector + outer[0],
-                lhs.Scalar * rhs.g - lhs.g * rhs.TriVector + outer[1],
-                lhs.Scalar * rhs.h - lhs.h * rhs.TriVector + outer[2],
+                lhs.Scalar * rhs.x - lhs.x * rhs.TriVector + outer[0],
+                lhs.Scalar * rhs.y - lhs.y * rhs.TriVector + outer[1],
+                lhs.Scalar * rhs.z - lhs.z * rhs.TriVector + outer[2],
                 lhs.Scalar * rhs.TriVector + Vector3D.InnerProduct(lhs, rhs));
         }
 
@@ -287,27 +287,27 @@ namespace Brimeto.Vce.Geometry
         {
             return new Spinor3D(
                 lhs.Scalar + rhs.Scalar,
-                lhs.f + rhs.f,
-                lhs.g + rhs.g,
-                lhs.h + rhs.h);
+                lhs.x + rhs.x,
+                lhs.y + rhs.y,
+                lhs.z + rhs.z);
         }
 
         public static Spinor3D operator -(Spinor3D lhs, Spinor3D rhs)
         {
             return new Spinor3D(
                 lhs.Scalar - rhs.Scalar,
-                lhs.f - rhs.f,
-                lhs.g - rhs.g,
-                lhs.h - rhs.h);
+                lhs.x - rhs.x,
+                lhs.y - rhs.y,
+                lhs.z - rhs.z);
         }
 
         public static Spinor3D operator -(Spinor3D rhs)
         {
             return new Spinor3D(
                 -rhs.scalar,
-                -rhs.f,
-                -rhs.g,
-                -rhs.h);
+                -rhs.x,
+                -rhs.y,
+                -rhs.z);
         }
 
         #endregion Operators
@@ -323,12 +323,12 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.f;
+                return this.x;
             }
 
             private set
             {
-                this.f = value;
+                this.x = value;
             }
         }
 
@@ -336,12 +336,12 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.g;
+                return this.y;
             }
 
             private set
             {
-                this.g = value;
+                this.y = value;
             }
         }
 
@@ -349,12 +349,12 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.h;
+                return this.z;
             }
 
             private set
             {
-                this.h = value;
+                this.z = value;
             }
         }
 

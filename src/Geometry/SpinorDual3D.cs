@@ -8,16 +8,16 @@ namespace Brimeto.Vce.Geometry
     /// </summary>
     public class SpinorDual3D : IVector3D
     {
-        public double f;
-        public double g;
-        public double h;
+        public double x;
+        public double y;
+        public double z;
         public double triVector;
 
-        public SpinorDual3D(double f, double g, double h, double triVector)
+        public SpinorDual3D(double x, double y, double z, double triVector)
         {
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
             this.triVector = triVector;
         }
 
@@ -44,7 +44,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return new Vector3D(this.f, this.g, this.h);
+                return new Vector3D(this.x, this.y, this.z);
             }
         }
 
@@ -56,16 +56,16 @@ namespace Brimeto.Vce.Geometry
 
         public override int GetHashCode()
         {
-            return this.f.GetHashCode() + this.g.GetHashCode() + this.h.GetHashCode() + this.triVector.GetHashCode();
+            return this.x.GetHashCode() + this.y.GetHashCode() + this.z.GetHashCode() + this.triVector.GetHashCode();
         }
 
         public static SpinorDual3D operator &(SpinorDual3D lhs, Spinor3D rhs)
         {
             var outer = Vector3D.OuterProduct(lhs, rhs);
             return new SpinorDual3D(
-                lhs.f * rhs.Scalar - lhs.TriVector * rhs.f + outer[0],
-                lhs.g * rhs.Scalar - lhs.TriVector * rhs.g + outer[1],
-                lhs.h * rhs.Scalar - lhs.TriVector * rhs.h + outer[2],
+                lhs.x * rhs.Scalar - lhs.TriVector * rhs.x + outer[0],
+                lhs.y * rhs.Scalar - lhs.TriVector * rhs.y + outer[1],
+                lhs.z * rhs.Scalar - lhs.TriVector * rhs.z + outer[2],
                 lhs.TriVector * rhs.Scalar + Vector3D.InnerProduct(lhs, rhs));
         }
 
@@ -80,7 +80,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.f;
+                return this.x;
             }
         }
 
@@ -88,7 +88,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.g;
+                return this.y;
             }
         }
 
@@ -96,7 +96,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.h;
+                return this.z;
             }
         }
 

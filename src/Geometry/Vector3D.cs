@@ -8,21 +8,21 @@ namespace Brimeto.Vce.Geometry
     /// </summary>
     public struct Vector3D : IVector3D
     {
-        public double f;
-        public double g;
-        public double h;
+        public double x;
+        public double y;
+        public double z;
 
         public static Vector3D CrossProduct(ref Vector3D vector1, ref Vector3D vector2)
         {
             return new Vector3D(
-                vector1.g * vector2.h - vector1.h * vector2.g,
-                vector1.h * vector2.f - vector1.f * vector2.h,
-                vector1.f * vector2.g - vector1.g * vector2.f);
+                vector1.y * vector2.z - vector1.z * vector2.y,
+                vector1.z * vector2.x - vector1.x * vector2.z,
+                vector1.x * vector2.y - vector1.y * vector2.x);
         }
 
         public static double DotProduct(ref Vector3D vector1, ref Vector3D vector2)
         {
-            return vector1.f * vector2.f + vector1.g * vector2.g + vector1.h * vector2.h;
+            return vector1.x * vector2.x + vector1.y * vector2.y + vector1.z * vector2.z;
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return !double.IsNaN(this.f) && !double.IsNaN(this.g) && !double.IsNaN(this.h);
+                return !double.IsNaN(this.x) && !double.IsNaN(this.y) && !double.IsNaN(this.z);
             }
         }
 
@@ -40,7 +40,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return new Vector(new double[] { this.f, this.g, this.h });
+                return new Vector(new double[] { this.x, this.y, this.z });
             }
         }
 
@@ -48,17 +48,17 @@ namespace Brimeto.Vce.Geometry
 
         public static Vector3D operator -(Vector3D vector)
         {
-            return new Vector3D(-vector.f, -vector.g, -vector.h);
+            return new Vector3D(-vector.x, -vector.y, -vector.z);
         }
 
         public static Vector3D operator -(Vector3D lhs, Vector3D rhs)
         {
-            return new Vector3D(lhs.f - rhs.f, lhs.g - rhs.g, lhs.h - rhs.h);
+            return new Vector3D(lhs.x - rhs.x, lhs.y - rhs.y, lhs.z - rhs.z);
         }
 
         public static Vector3D operator +(Vector3D lhs, Vector3D rhs)
         {
-            return new Vector3D(lhs.f + rhs.f, lhs.g + rhs.g, lhs.h + rhs.h);
+            return new Vector3D(lhs.x + rhs.x, lhs.y + rhs.y, lhs.z + rhs.z);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public static double operator *(Vector3D lhs, Vector3D rhs)
         {
-            return lhs.Is3D && rhs.Is3D ? DotProduct(ref lhs, ref rhs) : lhs.f * rhs.f + lhs.g * rhs.g;
+            return lhs.Is3D && rhs.Is3D ? DotProduct(ref lhs, ref rhs) : lhs.x * rhs.x + lhs.y * rhs.y;
         }
 
         public static Vector3D operator ^(Vector3D lhs, Vector3D rhs)
@@ -81,18 +81,18 @@ namespace Brimeto.Vce.Geometry
 
         public static Vector3D operator *(double lhs, Vector3D rhs)
         {
-            return new Vector3D(lhs * rhs.f, lhs * rhs.g, lhs * rhs.h);
+            return new Vector3D(lhs * rhs.x, lhs * rhs.y, lhs * rhs.z);
         }
 
         public static Vector3D operator *(Vector3D lhs, double rhs)
         {
-            return new Vector3D(lhs.f * rhs, lhs.g * rhs, lhs.h * rhs);
+            return new Vector3D(lhs.x * rhs, lhs.y * rhs, lhs.z * rhs);
         }
 
         public static Vector3D operator /(Vector3D vector, double scalar)
         {
             var reciprocal = 1.0 / scalar;
-            return new Vector3D(vector.f * reciprocal, vector.g * reciprocal, vector.h * reciprocal);
+            return new Vector3D(vector.x * reciprocal, vector.y * reciprocal, vector.z * reciprocal);
         }
 
         public static Spinor3D operator &(Vector3D lhs, Vector3D rhs)
@@ -109,9 +109,9 @@ namespace Brimeto.Vce.Geometry
         {
             var outer = OuterProduct(lhs, rhs);
             return new SpinorDual3D(
-                lhs.f * rhs.scalar + outer[0],
-                lhs.g * rhs.scalar + outer[1],
-                lhs.h * rhs.scalar + outer[2],
+                lhs.x * rhs.scalar + outer[0],
+                lhs.y * rhs.scalar + outer[1],
+                lhs.z * rhs.scalar + outer[2],
                 InnerProduct(lhs, rhs));
         }
 
@@ -119,11 +119,11 @@ namespace Brimeto.Vce.Geometry
 
         #region Constructors
 
-        public Vector3D(double f, double g, double h)
+        public Vector3D(double x, double y, double z)
         {
-            this.f = f;
-            this.g = g;
-            this.h = h;
+            this.x = x;
+            this.y = y;
+            this.z = z;
         }
 
         public Vector3D(double[] values)
@@ -139,7 +139,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.f;
+                return this.x;
             }
         }
 
@@ -147,7 +147,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.g;
+                return this.y;
             }
         }
 
@@ -155,7 +155,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return this.h;
+                return this.z;
             }
         }
 
@@ -187,7 +187,7 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                return new BiVector3D(this.f, this.g, this.h);
+                return new BiVector3D(this.x, this.y, this.z);
             }
         }
 
@@ -200,7 +200,7 @@ namespace Brimeto.Vce.Geometry
 
         public override int GetHashCode()
         {
-            return base.GetHashCode() + this.f.GetHashCode() + this.g.GetHashCode() + this.h.GetHashCode();
+            return base.GetHashCode() + this.x.GetHashCode() + this.y.GetHashCode() + this.z.GetHashCode();
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace Brimeto.Vce.Geometry
                 if (innerProd < 0.0)
                 {
                     // Opposite vectors: half a turn about an axis perpendicular to them.
-                    crossProd = from ^ (Math.Abs(from.f) < 0.5 ? new Vector3D(1.0, 0.0, 0.0) : new Vector3D(0.0, 1.0, 0.0));
+                    crossProd = from ^ (Math.Abs(from.x) < 0.5 ? new Vector3D(1.0, 0.0, 0.0) : new Vector3D(0.0, 1.0, 0.0));
                 }
             }
 
@@ -238,7 +238,7 @@ namespace Brimeto.Vce.Geometry
 
         public override string ToString()
         {
-            return string.Format("Vector:{0}, {1}, {2}", this.f, this.g, this.h);
+            return string.Format("Vector:{0}, {1}, {2}", this.x, this.y, this.z);
         }
 
         #region IVector3D
