@@ -12,7 +12,7 @@ namespace Brimeto.Vce.Geometry
         /// <param name="entrance">Entrance angle at which the Jacobian is taken.</param>
         /// <param name="epsilon">Step of the finite differences.</param>
         /// <returns>The 2x2 inverse Jacobian, indexed [entrance component, exit component].</returns>
-        private double[,] JDecompositionXDotDotTranspose(BiVector3D entrance, double epsilon)
+        private double[,] InverseJacobian(BiVector3D entrance, double epsilon)
         {
             BiVector3D exit = this.ExitAngle(entrance);
             BiVector3D exitByX = (this.ExitAngle(entrance + new BiVector3D(epsilon, 0.0, 0.0)) - exit) / epsilon;

@@ -247,24 +247,24 @@ namespace Brimeto.Vce.Geometry
             double epsilon = Math.Sqrt(2.220446049250313e-16);
             double exitLimit = epsilon * nondecenteredEntrance.Magnitude;
 
-            double[,] jDecompositionXDotDotTranspose;
+            double[,] inverseJacobian;
 
             BiVector3D deltaEntrance;
             BiVector3D distance;
             for (int iterateLimit = 0; iterateLimit < 25; ++iterateLimit)
             {
-                jDecompositionXDotDotTranspose =
-                    this.JDecompositionXDotDotTranspose(nondecenteredEntrance, epsilon);
+                inverseJacobian =
+                    this.InverseJacobian(nondecenteredEntrance, epsilon);
 
                 distance = imageAngle - this.ExitAngle(nondecenteredEntrance);
 
                 // Calculate the distortion amount with dimension reduction
                 // taking place automatically.
                 deltaEntrance = new BiVector3D(
-                    (jDecompositionXDotDotTranspose[0, 0] * distance.X)
-                    + (jDecompositionXDotDotTranspose[0, 1] * distance.Y),
-                    (jDecompositionXDotDotTranspose[1, 0] * distance.X)
-                    + (jDecompositionXDotDotTranspose[1, 1] * distance.Y), 0.0);
+                    (inverseJacobian[0, 0] * distance.X)
+                    + (inverseJacobian[0, 1] * distance.Y),
+                    (inverseJacobian[1, 0] * distance.X)
+                    + (inverseJacobian[1, 1] * distance.Y), 0.0);
 
                 nondecenteredEntrance += deltaEntrance;
 
@@ -283,32 +283,32 @@ namespace Brimeto.Vce.Geometry
         /// <param name="obj">Object to be compared for data equality (i.e. non-reference equality).</param>
         public override bool Equals(object obj)
         {
-            OpticLens lhs = obj as OpticLens;
+            OpticLens other = obj as OpticLens;
             
-            if (lhs == null)
+            if (other == null)
             {
                 return false;
             }
 
-            if (!this.decenteringAngle.Equals(lhs.decenteringAngle))
+            if (!this.decenteringAngle.Equals(other.decenteringAngle))
             {
                 return false;
             }
 
-            if (this.lensDistortion.Length != lhs.lensDistortion.Length)
+            if (this.lensDistortion.Length != other.lensDistortion.Length)
             {
                 return false;
             }
 
             for (int i = 0; i < this.lensDistortion.Length; ++i)
             {
-                if (this.lensDistortion[i] != lhs.LensDistortion[i])
+                if (this.lensDistortion[i] != other.LensDistortion[i])
                 {
                     return false;
                 }
             }
 
-            if (this.lensType != lhs.lensType || this.angularMagnification != lhs.angularMagnification)
+            if (this.lensType != other.lensType || this.angularMagnification != other.angularMagnification)
             {
                 return false;
             }

@@ -203,13 +203,13 @@ namespace Brimeto.Vce.Geometry
         /// </summary>
         public Spinor3D Logarithm()
         {
-            double thetaByMagnitude;
+            double theta;
             BiVector3D bivector = this.BiVector;
 
-            var thetaByMagnitudeSqrd = Math.Sqrt(-bivector * bivector);
+            var bivectorMagnitude = Math.Sqrt(-bivector * bivector);
 
             const double epsilon = 2.2250738e-15;
-            if (thetaByMagnitudeSqrd < epsilon)
+            if (bivectorMagnitude < epsilon)
             {
                 if (this.scalar < 0.0)
                 {
@@ -221,9 +221,9 @@ namespace Brimeto.Vce.Geometry
                 }
             }
 
-            thetaByMagnitude = System.Math.Atan2(thetaByMagnitudeSqrd, this.Scalar);
+            theta = System.Math.Atan2(bivectorMagnitude, this.Scalar);
 
-            return new Spinor3D(System.Math.Log(this.Magnitude), bivector * (thetaByMagnitude / thetaByMagnitudeSqrd));
+            return new Spinor3D(System.Math.Log(this.Magnitude), bivector * (theta / bivectorMagnitude));
         }
 
         public Vector3D RotateCCW(Vector3D vector)
