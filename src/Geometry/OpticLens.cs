@@ -102,18 +102,15 @@ namespace Brimeto.Vce.Geometry
         {
             get
             {
-                double[] distortion = lensDistortion;
-                for (int i = 0; i < distortion.Length; ++i)
+                for (int i = 0; i < lensDistortion.Length; ++i)
                 {
-                    if (double.IsNaN(distortion[i]))
+                    if (double.IsNaN(lensDistortion[i]))
                     {
                         return false;
                     }
                 }
 
-                bool valid = lensType != LensType.Unknown;
-
-                return valid && decenteringAngle.IsValid && !double.IsNaN(angularMagnification);
+                return lensType != LensType.Unknown && decenteringAngle.IsValid && !double.IsNaN(angularMagnification);
             }
         }
 
@@ -213,16 +210,15 @@ namespace Brimeto.Vce.Geometry
                 return BiVector3D.Zero;
             }
 
-            BiVector3D nondecenteringExit = imageAngle;
-            double imageAngleMagnitude = nondecenteringExit.Magnitude;
+            double imageAngleMagnitude = imageAngle.Magnitude;
 
-            BiVector3D imageAngleDirection = nondecenteringExit.Direction;
+            BiVector3D imageAngleDirection = imageAngle.Direction;
 
             BiVector3D nondecenteredEntrance;
             switch (lensType)
             {
                 case LensType.Rectilinear:
-                    nondecenteredEntrance = nondecenteringExit / angularMagnification;
+                    nondecenteredEntrance = imageAngle / angularMagnification;
                     break;
                 case LensType.FTheta:
                     if (imageAngleMagnitude <= 2.220446049250313e-16)

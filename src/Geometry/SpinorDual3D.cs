@@ -51,7 +51,7 @@ namespace Brimeto.Vce.Geometry
         public override bool Equals(object comparison)
         {
             var o = comparison as SpinorDual3D;
-            return o != null && Vector3D.Equals(this, o) && DoubleComparer.Equals(this.triVector, ((SpinorDual3D)comparison).triVector, DoubleComparer.SignificantDigits._13, 1e-12);
+            return o != null && Vector3D.Equals(this, o) && DoubleComparer.Equals(this.triVector, o.triVector, DoubleComparer.SignificantDigits._13, 1e-12);
         }
 
         public override int GetHashCode()

@@ -95,7 +95,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
         /// <returns>The <see cref="IAsyncResult" /> object.</returns>
         public virtual IAsyncResult BeginCaptureImage(AsyncCallback callback, object state)
         {
-            return AsyncHelper.BeginMethod<ICapture>(new Func<ICapture>(CaptureImage), callback, state);
+            return AsyncHelper.BeginMethod<ICapture>(CaptureImage, callback, state);
         }
 
         /// <summary>
@@ -107,9 +107,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
         /// <returns>The <see cref="IAsyncResult" /> object.</returns>
         public virtual IAsyncResult BeginCaptureImage(IEnumerable<IImageCaptureParameter> captureParameters, AsyncCallback callback, object state)
         {
-            return
-                AsyncHelper.BeginMethod<IEnumerable<IImageCaptureParameter>, ICapture>(new Func<IEnumerable<IImageCaptureParameter>, ICapture>(CaptureImage), captureParameters,
-                                                                                       callback, state);
+            return AsyncHelper.BeginMethod<IEnumerable<IImageCaptureParameter>, ICapture>(CaptureImage, captureParameters, callback, state);
         }
 
         /// <summary>

@@ -71,12 +71,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
             get { return _exposure; }
             set
             {
-                var newValue = value;
-                if (newValue < MinExposureMilliseconds)
+                if (value < MinExposureMilliseconds)
                 {
                     throw new ArgumentOutOfRangeException("value", "Milliseconds must not be smaller than min exposure milliseconds.");
                 }
-                if (newValue > MaxExposureMilliseconds)
+                if (value > MaxExposureMilliseconds)
                 {
                     throw new ArgumentOutOfRangeException("value","Milliseconds must not be bigger than max exposure milli seconds.");
                 }

@@ -125,8 +125,7 @@ namespace Brimeto.Geodetic.Math
         /// <returns>Copy of matrix.</returns>
         public override object Clone ()
         {
-            RectangularMatrix m = Copy(this);
-            return m;
+            return Copy(this);
         }
     }
 }

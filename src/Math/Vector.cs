@@ -129,7 +129,7 @@ namespace Brimeto.Geodetic.Math
         /// <returns>Matrix of same cross section size as Vectors</returns>
         public static Matrix operator%(Vector v1, Vector v2)
         {
-            return (Matrix)v1 * v2.Transposed;
+            return v1 * v2.Transposed;
         }
 
         /// <summary>

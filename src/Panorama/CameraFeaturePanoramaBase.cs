@@ -153,8 +153,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Panorama
 		/// <returns>The <see cref="IAsyncResult"/> object.</returns>
 		public virtual IAsyncResult BeginStartPanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters, AsyncCallback callback, object state)
 		{
-			var action = new Action<IEnumerable<IPanoramicCaptureParameter>>(StartPanorama);
-			return AsyncHelper.BeginMethod(action, captureParameters, callback, state);
+			return AsyncHelper.BeginMethod<IEnumerable<IPanoramicCaptureParameter>>(StartPanorama, captureParameters, callback, state);
 		}
 
 		/// <summary>
@@ -185,8 +184,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Panorama
 		/// <returns>The <see cref="IAsyncResult"/> object.</returns>
 		public virtual IAsyncResult BeginStopPanorama(AsyncCallback callback, object state)
 		{
-			var action = new Action(StopPanorama);
-			return AsyncHelper.BeginMethod(action, callback, state);
+			return AsyncHelper.BeginMethod(StopPanorama, callback, state);
 		}
 
 		/// <summary>
